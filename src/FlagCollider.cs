@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class FlagCollider : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	void OnTriggerEnter(Collider other) {
+		if(other.gameObject.tag == "Player") {
+			GameObject game_script = GameObject.FindGameObjectWithTag("ingamegui");
+			game_script.SendMessage("call_game_end");
+				
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class crosshair : MonoBehaviour {
+	
+	public GUITexture text;
+
+	// Use this for initialization
+	void Start () {
+
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class destroy_after : MonoBehaviour {
+
+	public int destroy_time = 2;
+
+	// Use this for initialization
+	void Start () {
+		Destroy(gameObject, destroy_time);
+	}
+	
+}

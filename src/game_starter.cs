@@ -90,6 +90,16 @@ public class game_starter : MonoBehaviour {
 	"                      7\n\nEnemies are advancing...\nEleminate all of them",
 	"                      8\n\nEnemies are advancing...\nEleminate all of them",
 	"                      9\n\nEnemies are advancing...\nEleminate all of them",
+	"                      10\n\nEnemies are advancing...\nEleminate all of them",
+	"                      1\n\nEnemies are advancing...\nEleminate all of them",
+	"                      2\n\nEnemies are advancing...\nEleminate all of them",
+	"                      3\n\nEnemies are advancing...\nEleminate all of them",
+	"                      4\n\nEnemies are advancing...\nEleminate all of them",
+	"                      5\n\nEnemies are advancing...\nEleminate all of them",
+	"                      6\n\nEnemies are advancing...\nEleminate all of them",
+	"                      7\n\nEnemies are advancing...\nEleminate all of them",
+	"                      8\n\nEnemies are advancing...\nEleminate all of them",
+	"                      9\n\nEnemies are advancing...\nEleminate all of them",
 	"                      10\n\nEnemies are advancing...\nEleminate all of them"
 	};
 	

@@ -28,6 +28,9 @@ public class humvee_controller : MonoBehaviour {
 	
 		stopping_distance = Random.Range(5,15);
 
+		agent = GetComponent<NavMeshAgent>();
+		target_point = GameObject.FindGameObjectWithTag("Player").transform.position;
+		agent.SetDestination(target_point);
 	}
 	
 

@@ -66,7 +66,6 @@ namespace UnityEngine {
 		internal bool awoken, started;
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
-		public string tag => gameObject.tag;
 		public AudioSource audio => GetComponent<AudioSource>();
 
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();

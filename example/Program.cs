@@ -56,7 +56,7 @@ public static class game_scene {
 		numbers.number_of_helis = new int[GameConstants.GetTotalGameLevels()];
 		for (int i = 0; i < numbers.number_of_enemies.Length; i++) numbers.number_of_enemies[i] = GameConstants.GetGameLevelEnemies(i);
 
-		GameObject flag = new GameObject("flag");
+		GameObject flag = new GameObject("flag"); // where the player stands: no script here moves the player
 		flag.AddComponent<FlagCollider>();
 		flag.AddComponent<SphereCollider>().radius = 2;
 		flag.SetActive(false);

@@ -30,6 +30,7 @@ public class game_starter : MonoBehaviour {
 	float native_height = 800;
 
 	void Awake () {
+		gui_script = GameObject.FindGameObjectWithTag("ingamegui").GetComponent<InGameGUI>() as InGameGUI;
 		if(play_it_is) {
 			GameManager temp = Camera.main.GetComponent<GameManager>() as GameManager;
 		}
@@ -41,7 +42,6 @@ public class game_starter : MonoBehaviour {
 				GameManager.level_no = level_no;
 			}
 			
-			gui_script = GameObject.FindGameObjectWithTag("ingamegui").GetComponent<InGameGUI>() as InGameGUI;
 			gui_script.Mode = -1;
 		}
 	}

@@ -44,6 +44,13 @@ public class game_tests {
 		Engine.run(0.1f);
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal("health: 100\ncoins: 0", Engine.screen);
+
+		game_scene.build(1);
+		game_scene.gui.GetComponent<game_starter>().play_it_is = true;
+		Engine.run_frame();
+		Engine.tap();
+		Engine.run_frame();
+		Assert.Equal(0, gui_script.Mode);
 	}
 
 	[Fact]

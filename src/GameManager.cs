@@ -20,8 +20,8 @@ public class GameManager : MonoBehaviour {
 	enemy_spawner spawn_manager;
 	
 	void Awake () {
-		spawn_manager = GameObject.FindGameObjectWithTag("enemy_spawner").GetComponent<enemy_spawner>() as enemy_spawner;
-		level_manager = GameObject.FindGameObjectWithTag("level_manager").GetComponent<LevelManager>()as LevelManager;
+		spawn_manager = GameObject.FindGameObjectWithTag("enemy_spawner").GetComponent<enemy_spawner>();
+		level_manager = GameObject.FindGameObjectWithTag("level_manager").GetComponent<LevelManager>();
 		
 		max_heli = level_manager.number_of_helis[level_no];
 		max_soldier = level_manager.number_of_enemies[level_no];

@@ -10,7 +10,7 @@ public class WeaponController : MonoBehaviour {
 	InGameGUI gui_script;
 
 	void Start () {
-		gui_script = GameObject.FindGameObjectWithTag("ingamegui").GetComponent<InGameGUI>() as InGameGUI;
+		gui_script = GameObject.FindGameObjectWithTag("ingamegui").GetComponent<InGameGUI>();
 	}
 
 	void Update () {
@@ -21,7 +21,7 @@ public class WeaponController : MonoBehaviour {
 		foreach (Touch touch in Input.touches) {
 			if(touch.phase == TouchPhase.Ended) {
 				GameObject temp = (GameObject) Instantiate(bullet, transform.position, transform.rotation);
-				player_bullet_mover mover = temp.GetComponent<player_bullet_mover>() as player_bullet_mover;
+				player_bullet_mover mover = temp.GetComponent<player_bullet_mover>();
 				mover.target = transform.position + transform.forward * range;
 			}
 		}

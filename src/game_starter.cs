@@ -30,9 +30,9 @@ public class game_starter : MonoBehaviour {
 	float native_height = 800;
 
 	void Awake () {
-		gui_script = GameObject.FindGameObjectWithTag("ingamegui").GetComponent<InGameGUI>() as InGameGUI;
+		gui_script = GameObject.FindGameObjectWithTag("ingamegui").GetComponent<InGameGUI>();
 		if(play_it_is) {
-			GameManager temp = Camera.main.GetComponent<GameManager>() as GameManager;
+			GameManager temp = Camera.main.GetComponent<GameManager>();
 		}
 		else {
 		  	level_no = GameManager.level_no;

@@ -13,7 +13,7 @@ public class play_animation : MonoBehaviour {
 	void OnEnable () {
 		play_anim = true;
 		
-		weapon_controller = GameObject.FindGameObjectWithTag("weapon_controller").GetComponent<WeaponController>() as WeaponController;
+		weapon_controller = GameObject.FindGameObjectWithTag("weapon_controller").GetComponent<WeaponController>();
 		weapon_controller.play_anim = true;
 		
 		if(anim != null) {

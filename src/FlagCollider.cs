@@ -14,8 +14,7 @@ public class FlagCollider : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider other) {
 		if(other.gameObject.tag == "Player") {
-			GameObject game_script = GameObject.FindGameObjectWithTag("ingamegui");
-			game_script.SendMessage("call_game_end");
+			GameObject.FindGameObjectWithTag("ingamegui").SendMessage("call_game_end");
 				
 		}
 	}

@@ -31,10 +31,7 @@ public class game_starter : MonoBehaviour {
 
 	void Awake () {
 		gui_script = GameObject.FindGameObjectWithTag("ingamegui").GetComponent<InGameGUI>();
-		if(play_it_is) {
-			GameManager temp = Camera.main.GetComponent<GameManager>();
-		}
-		else {
+		if(!play_it_is) {
 		  	level_no = GameManager.level_no;
 			
 			if(level_no == 0) {

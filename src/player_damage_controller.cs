@@ -93,8 +93,7 @@ public class player_damage_controller : MonoBehaviour {
 				
 				is_player_dead = true;
 				if(GameObject.FindGameObjectWithTag("ingamegui") != null) {
-				  GameObject gui = GameObject.FindGameObjectWithTag("ingamegui");
-				  gui.SendMessage("player_dead");
+				  GameObject.FindGameObjectWithTag("ingamegui").SendMessage("player_dead");
 				}
 			
 			}

@@ -1,4 +1,4 @@
-// Each job through the real scripts, in the scene that the example builds; one at a time, as the
+// Each part of the game through the real scripts, in the scene that the example builds; one at a time, as the
 // stand-in's scene is static.
 using System;
 using System.IO;
